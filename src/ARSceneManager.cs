@@ -1,0 +1,30 @@
+/*
+ * Shows and hides the licence canvas. Start hides it, and the two public methods switch its Canvas
+ * component on or off while the object stays active.
+ */
+using UnityEngine;
+
+public class ARSceneManager : MonoBehaviour {
+
+    public Canvas LicenseCanvas;
+
+    // Use this for initialization
+    void Start () {
+        LicenseCanvas.GetComponent<Canvas>().enabled = false;
+    }
+	
+    // Update is called once per frame
+    void Update () {
+	
+    }
+
+    public void EnableLicenseCanvas()
+    {
+        LicenseCanvas.GetComponent<Canvas>().enabled = true;
+    }
+
+    public void DisableLicenseCanvas()
+    {
+        LicenseCanvas.GetComponent<Canvas>().enabled = false;
+    }
+}

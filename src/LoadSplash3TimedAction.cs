@@ -1,0 +1,26 @@
+/*
+ * Holds the screen for four seconds, counting Time.deltaTime down each frame, then loads
+ * splash3_scene.
+ */
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LoadSplash3TimedAction : MonoBehaviour {
+
+    private float screenTime = 4f;
+
+    // Use this for initialization
+    void Start () {
+	
+    }
+	
+    // Update is called once per frame
+    void Update () {
+        screenTime -= Time.deltaTime;
+
+        if (screenTime < 0f)
+        {
+            SceneManager.LoadScene("splash3_scene");
+        }
+    }
+}

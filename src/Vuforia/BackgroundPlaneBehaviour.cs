@@ -1,0 +1,9 @@
+/*
+ * Concrete subclass of Vuforia's background plane behaviour, adding nothing.
+ */
+namespace Vuforia
+{
+    public class BackgroundPlaneBehaviour : BackgroundPlaneAbstractBehaviour
+    {
+    }
+}

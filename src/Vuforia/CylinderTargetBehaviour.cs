@@ -1,0 +1,9 @@
+/*
+ * Concrete subclass of Vuforia's cylinder target behaviour, adding nothing.
+ */
+namespace Vuforia
+{
+    public class CylinderTargetBehaviour : CylinderTargetAbstractBehaviour
+    {
+    }
+}
