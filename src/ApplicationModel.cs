@@ -120,7 +120,7 @@ public sealed class ApplicationModel
 
     public bool GetDisplaySetupScreenFlag()
     {
-        return true;
+        return PlayerPrefs.GetInt("DisplaySetupScreen", 1) != -1;
     }
 
     public void PushToSceneStack(string sceneName)

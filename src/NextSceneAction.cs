@@ -40,7 +40,7 @@ public class NextSceneAction : MonoBehaviour {
 
         // The stack is emptied after the current scene was pushed, so the back history starts
         // fresh from here.
-        if (sceneName == "main_screen")
+        if (sceneName == "main_scene")
         {
             ApplicationModel.StartScan = false;
             ApplicationModel.Instance.CleanSceneStack();

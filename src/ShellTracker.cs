@@ -70,6 +70,7 @@ public class ShellTracker : MonoBehaviour {
 
     public void ClearListener()
     {
+        DefaultTrackableEventHandler.OnShellFound -= OnShellTracked;
     }
 
     public void ForceScan()
