@@ -19,4 +19,17 @@ public class ArrayToolsTests
         Assert.Equal(3, ArrayTools.indexOfBiggestElement(numbers));
         Assert.Equal(1, ArrayTools.indexOfSecondBiggestElement(numbers));
     }
+
+    // The "second" helpers give 0 for fewer than two elements; on ties the extreme is the first
+    // of the tied and the second the other.
+    [Fact]
+    public void SecondHelpersOnShortArraysAndTies()
+    {
+        Assert.Equal(0, ArrayTools.indexOfSecondSmallestElement(new double[] { 7 }));
+        Assert.Equal(0, ArrayTools.indexOfSecondBiggestElement(new int[0]));
+        Assert.Equal(1, ArrayTools.indexOfSmallestElement(new double[] { 3, 1, 1 }));
+        Assert.Equal(2, ArrayTools.indexOfSecondSmallestElement(new double[] { 3, 1, 1 }));
+        Assert.Equal(1, ArrayTools.indexOfBiggestElement(new int[] { 2, 5, 5 }));
+        Assert.Equal(2, ArrayTools.indexOfSecondBiggestElement(new int[] { 2, 5, 5 }));
+    }
 }

@@ -1,0 +1,198 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class CollectionTests
+{
+    // J6: the collection opens on the collection canvas unless StartScan; the two switch; the
+    // counter shows the unlocked count on two digits.
+    [Fact]
+    public void CanvasesSwitchAndTheCounterShowsTheCount()
+    {
+        Session.Open("collection_scene", 1, 2, 3, 4, 5, 6, 7);
+        Assert.Contains("canvas on", Session.Show("CanvasCollection"));
+        Assert.Contains("canvas off", Session.Show("CanvasScan"));
+        Assert.Contains("text \"07\"", Session.Show("txt_counter"));
+        Session.Run("call script_object EnableScanCanvas");
+        Assert.Contains("canvas off", Session.Show("CanvasCollection"));
+        Assert.Contains("canvas on", Session.Show("CanvasScan"));
+        for (int i = 7; i < 12; i++)
+        {
+            ApplicationModel.Instance.UpdateUnlockedShellList(i, true);
+        }
+        Session.Run("call script_object EnableCollectionCanvas");
+        Assert.Contains("canvas on", Session.Show("CanvasCollection"));
+        Assert.Contains("text \"12\"", Session.Show("txt_counter"));
+    }
+
+    // J7: a flick moves the carousel with wrap-around at both ends; the focused shell's number,
+    // texture, faction icon and video button follow; side images are smaller and dimmed.
+    [Fact]
+    public void FlickMovesTheCarouselAndTheFocusFollows()
+    {
+        Session.Open("collection_scene", 1, 2, 5, 35, 36);
+        Assert.Contains("text \"01\"", Session.Show("txt_index"));
+        Assert.Contains("texture Rebel", Session.Show("img_faction"));
+        Assert.Contains("texture shell_1 colour (1, 1, 1, 1) at (0, 0) size (645, 645) scale 1", Session.Show(Session.Focused.name));
+        Assert.Contains("texture shell_2 colour (0.5, 0.5, 0.5, 1) at (150, 0) size (645, 645) scale 0.93", Session.Show("image1"));
+        Session.Run("scroll scroll 1000", "wait 3");
+        Assert.Contains("text \"36\"", Session.Show("txt_index"));
+        Assert.Contains("texture Empire", Session.Show("img_faction"));
+        Assert.Contains("button on", Session.Show("btn_video"));
+        Assert.Equal(36, ApplicationModel.videoIndex);
+        Session.Run("scroll scroll -3000", "wait 3");
+        Assert.Contains("text \"04\"", Session.Show("txt_index"));
+        Assert.Contains("texture default_shell", Session.Show(Session.Focused.name));
+        Assert.Contains("texture Icon_NotOwned", Session.Show("img_faction"));
+        Assert.Contains("button off", Session.Show("btn_video"));
+        Assert.Contains("image-3 texture shell_5", Session.Run("show content"));
+    }
+
+    // J7: a click flips the focused unlocked shell to its back and again to its front; a locked
+    // one does not flip.
+    [Fact]
+    public void ClickFlipsTheFocusedUnlockedShell()
+    {
+        Session.Open("collection_scene", 1);
+        Session.Run("pointer image0 click", "wait 1.5");
+        Assert.Contains("texture shell_1_back", Session.Show("image0"));
+        Assert.Contains("turn 0", Session.Show("image0"));
+        Session.Run("pointer image0 click", "wait 1.5");
+        Assert.Contains("texture shell_1 ", Session.Show("image0"));
+        Session.Run("pointer image1 click", "wait 1.5");
+        Assert.Contains("texture default_shell", Session.Show("image1"));
+    }
+
+    // J7: continuous autofocus when the camera starts and on resume; a touch triggers a focus.
+    [Fact]
+    public void CameraFocusFollowsStartTouchAndResume()
+    {
+        Assert.Contains("Focus mode FOCUS_MODE_CONTINUOUSAUTO", Session.Open("collection_scene"));
+        Assert.Contains("Focus mode FOCUS_MODE_TRIGGERAUTO", Session.Run("touch"));
+        Assert.DoesNotContain("Focus mode", Session.Run("pause"));
+        Assert.Contains("Focus mode FOCUS_MODE_CONTINUOUSAUTO", Session.Run("resume"));
+    }
+
+    // J8: the first spin of the day unlocks a shell, scrolls to it and flips it in; the button is
+    // disabled and another spin that day does nothing; ClosePanel hides the try-again panel.
+    [Fact]
+    public void DailySpinUnlocksOneShellADay()
+    {
+        PlayerPrefs.SetInt("LastAttempt", 0);
+        Session.Open("collection_scene");
+        Session.Run("call content SpinShell");
+        Assert.Equal(1, ApplicationModel.NumberOfUnlockedShells);
+        Assert.Contains("button off", Session.Show("btn_spin"));
+        int shell = ApplicationModel.Instance.IsShellUnlocked(0) ? 1 : 2;
+        while (!ApplicationModel.Instance.IsShellUnlocked(shell - 1))
+        {
+            shell++;
+        }
+        Session.Run("wait 60");
+        Assert.Contains("text \"" + shell.ToString("00") + "\"", Session.Show("txt_index"));
+        Assert.Contains("texture shell_" + shell + " ", Session.Show(Session.Focused.name));
+        Session.Open("collection_scene", shell);
+        Session.Run("call content SpinShell");
+        Assert.Equal(1, ApplicationModel.NumberOfUnlockedShells);
+        Session.Run("call content ClosePanel");
+        Assert.Contains("TryAgainPanel (inactive)", Session.Show("TryAgainPanel"));
+    }
+
+    // J8: the unlock animation takes the short way round, here down from 01 through 36 to 30.
+    [Fact]
+    public void UnlockAnimationTakesTheShortWayRound()
+    {
+        Session.Open("collection_scene", 1);
+        Session.Run("call content PlayNewUnlockedShell 30", "wait 4");
+        Assert.Contains("text \"36\"", Session.Show("txt_index"));
+        Session.Run("wait 20");
+        Assert.Contains("text \"30\"", Session.Show("txt_index"));
+    }
+
+    // J9: a sighted video card unlocks its shell and goes to the countdown; another card opens the
+    // collection and plays its unlock; each target carries its model.
+    [Fact]
+    public void SightedCardsUnlockTheirShells()
+    {
+        Session.Open("main_scene");
+        Session.Run("call script_object SetStartScan true", "call script_object GoToScene collection_scene", "wait 0.1");
+        Assert.Equal("05(Clone)", GameObject.Find("05").transform.GetChild(0).name);
+        Assert.Equal("03(Clone)", GameObject.Find("03_B").transform.GetChild(0).name);
+        Session.Run("track shell_02", "wait 4");
+        Assert.True(ApplicationModel.Instance.IsShellUnlocked(1));
+        Assert.Contains("canvas on", Session.Show("CanvasCollection"));
+        Assert.Contains("text \"02\"", Session.Show("txt_index"));
+        Session.Run("call script_object EnableScanCanvas", "track shell_05");
+        Assert.True(ApplicationModel.Instance.IsShellUnlocked(4));
+        Assert.Equal(5, ApplicationModel.videoIndex);
+        Assert.Equal("countdown_scene", Session.Scene);
+    }
+
+    // J9: a card sighted while the scan canvas is off waits for ForceScan; ForceScan with nothing
+    // pending does nothing; the number is the one after the first underscore.
+    [Fact]
+    public void SightingWithoutTheScanCanvasWaitsForForceScan()
+    {
+        Session.Open("collection_scene");
+        Session.Run("call script_object ForceScan", "track shell_03_B");
+        Assert.Equal(0, ApplicationModel.NumberOfUnlockedShells);
+        Session.Run("call script_object ForceScan");
+        Assert.True(ApplicationModel.Instance.IsShellUnlocked(2));
+        Assert.Equal(1, ApplicationModel.NumberOfUnlockedShells);
+    }
+
+    // J9: once the collection scene is left, a sighting no longer reaches its ShellTracker.
+    [Fact]
+    public void LeavingTheCollectionDropsTheListener()
+    {
+        Session.Open("main_scene");
+        Session.Run("call script_object SetStartScan true", "call script_object GoToScene collection_scene", "wait 0.1");
+        Vuforia.TrackableBehaviour target = GameObject.Find("02").GetComponent<Vuforia.TrackableBehaviour>();
+        Session.Run("call script_object GoToScene techinstructions_scene");
+        Session.Run("wait 0.02");
+        Assert.DoesNotContain("Shell found", Session.Capture(() => target.SetStatus(Vuforia.TrackableBehaviour.Status.TRACKED)));
+    }
+
+    // J12: the dataset pair is copied into QCAR under the persistent data folder.
+    [Fact]
+    public void DatasetIsCopiedToPersistentData()
+    {
+        string log = Session.Open("collection_scene") + Session.Run("wait 0.1");
+        Assert.Contains("wwwDat succesfully loaded22", log);
+        Assert.Contains("XMLset exisits: True", log);
+        Assert.Contains("Dataset exisits: True", log);
+        Assert.True(File.Exists(Path.Combine(Session.DataFolder, "QCAR", "CosmicShellsZalnovio.xml")));
+    }
+
+    // J13: the licence canvas is hidden at start and shown and hidden on request.
+    [Fact]
+    public void LicenceCanvasShowsAndHides()
+    {
+        Session.Open("collection_scene");
+        Assert.Contains("canvas off", Session.Show("CanvasLicense"));
+        Session.Run("call script_object EnableLicenseCanvas");
+        Assert.Contains("canvas on", Session.Show("CanvasLicense"));
+        Session.Run("call script_object DisableLicenseCanvas");
+        Assert.Contains("canvas off", Session.Show("CanvasLicense"));
+    }
+
+    // J14: the back button's sprite follows GetFocus and LooseFocus.
+    [Fact]
+    public void BackButtonSwapsSprites()
+    {
+        Session.Open("collection_scene");
+        Session.Run("call btn_back GetFocus");
+        Assert.Contains("sprite button_hovered", Session.Show("btn_back"));
+        Session.Run("call btn_back LooseFocus");
+        Assert.Contains("sprite button_normal", Session.Show("btn_back"));
+    }
+
+    // J17: every debug read-out shows the last card and point count.
+    [Fact]
+    public void DebugReadOutShowsTheLastValues()
+    {
+        Session.Open("collection_scene");
+        Session.Run("call txt_debug UpdateDebugHud 3 42");
+        Assert.Contains("text \"found card: 3 ammount of points: 42\"", Session.Show("txt_debug"));
+    }
+}
