@@ -60,13 +60,13 @@ namespace UnityEngine
         // Clones the object and its transform values under the parent; prefabs here are blank.
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
+            GameObject source = original as GameObject;
             GameObject clone = new GameObject(source.name + "(Clone)");
             clone.transform.localPosition = source.transform.localPosition;
             clone.transform.localScale = source.transform.localScale;
             clone.transform.rotation = source.transform.rotation;
             clone.transform.SetParent(parent);
-            return original is GameObject ? clone as T : clone.GetComponent(original.GetType()) as T;
+            return clone as T;
         }
 
         internal virtual void OnDestroyed()
@@ -97,11 +97,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return (Transform)_components[0]; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf
@@ -194,11 +189,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
         }
 
         // This object first, then its parents.
