@@ -83,7 +83,7 @@ public class CollectionTests
         Session.Run("call content SpinShell");
         Assert.Equal(1, ApplicationModel.NumberOfUnlockedShells);
         Assert.Contains("button off", Session.Show("btn_spin"));
-        int shell = ApplicationModel.Instance.IsShellUnlocked(0) ? 1 : 2;
+        int shell = 1;
         while (!ApplicationModel.Instance.IsShellUnlocked(shell - 1))
         {
             shell++;
@@ -129,12 +129,16 @@ public class CollectionTests
     }
 
     // J9: a card sighted while the scan canvas is off waits for ForceScan; ForceScan with nothing
-    // pending does nothing; the number is the one after the first underscore.
+    // pending does nothing; the number is the one after the first underscore, 0 when it is none.
     [Fact]
     public void SightingWithoutTheScanCanvasWaitsForForceScan()
     {
         Session.Open("collection_scene");
-        Session.Run("call script_object ForceScan", "track shell_03_B");
+        GameObject card = new GameObject("card");
+        card.AddComponent<Vuforia.TrackableBehaviour>().TrackableName = "shell_B";
+        card.AddComponent<DefaultTrackableEventHandler>();
+        Assert.Contains("Shell found: 0", Session.Run("call script_object ForceScan", "track shell_B"));
+        Session.Run("track shell_03_B");
         Assert.Equal(0, ApplicationModel.NumberOfUnlockedShells);
         Session.Run("call script_object ForceScan");
         Assert.True(ApplicationModel.Instance.IsShellUnlocked(2));

@@ -2,14 +2,6 @@ using Xunit;
 
 public class StartTests
 {
-    // J1: with the expansion file the game goes on to splash1_scene.
-    [Fact]
-    public void ExpansionFileFoundGoesOnToTheSplash()
-    {
-        Session.Start();
-        Assert.Contains("scene splash1_scene", Session.Run("wait 0.02"));
-    }
-
     // J1: without it the error box shows, the panel a second later, and QuitApp ends the program.
     [Fact]
     public void MissingExpansionFileShowsTheErrorAndQuits()
@@ -26,12 +18,13 @@ public class StartTests
 
 public class SplashTests
 {
-    // J2: each splash scene moves on after 4 s, up to the main menu.
+    // J1: with the expansion file the game goes on to splash1_scene. J2: each splash scene moves
+    // on after 4 s, up to the main menu.
     [Fact]
     public void SplashScenesChainToTheMainMenu()
     {
         Session.Start();
-        Session.Run("wait 0.02");
+        Assert.Contains("scene splash1_scene", Session.Run("wait 0.02"));
         Assert.DoesNotContain("scene", Session.Run("wait 3.9"));
         Assert.Contains("scene splash2_scene", Session.Run("wait 0.2"));
         Assert.Contains("scene splash3_scene", Session.Run("wait 4.1"));
