@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -43,7 +42,7 @@ namespace UnityEngine
 
         public override bool Equals(object other)
         {
-            return other is Object obj && this == obj;
+            return ReferenceEquals(this, other);
         }
 
         public override int GetHashCode()
