@@ -86,20 +86,19 @@ public static class Scenes
         script.AddComponent<NextSceneAction>();
         script.AddComponent<MainMenuLoadHelper>();
         script.AddComponent<InitScanHelper>();
-        Button("btn_scan", null);
-        Button("btn_collection", null);
+        Button("btn_scan");
+        Button("btn_collection");
     }
 
-    private static GameObject Button(string name, GameObject parent)
+    private static void Button(string name)
     {
-        GameObject button = Make(name, parent);
+        GameObject button = Make(name);
         button.AddComponent<Image>().sprite = Resources.Load<Sprite>("button_normal");
         button.AddComponent<Button>();
         InteractibleButton sprites = button.AddComponent<InteractibleButton>();
         sprites.NormalTexture = Resources.Load<Sprite>("button_normal");
         sprites.HoveredTexture = Resources.Load<Sprite>("button_hovered");
         sprites.PressedTexture = Resources.Load<Sprite>("button_pressed");
-        return button;
     }
 
     private static void Setup()
