@@ -46,7 +46,7 @@ public static class Scenes
 
     private static void OobCheck()
     {
-        GameObject script = Make("script_object");
+        GameObject script = Make("oob_check");
         script.AddComponent<OOBCheck>().ErrorBox = Make("ErrorBox", null, false);
         script.AddComponent<oobCheckHelper>().Panel = Make("Panel", null, false);
         Make("input_handler").AddComponent<InputHandler>();

@@ -2,16 +2,18 @@ using Xunit;
 
 public class StartTests
 {
-    // J1: without it the error box shows, the panel a second later, and QuitApp ends the program.
+    // J1: without it the error box shows, the panel a second later, the back key leaves it as it
+    // is, and QuitApp ends the program.
     [Fact]
     public void MissingExpansionFileShowsTheErrorAndQuits()
     {
         string log = Session.RunProgram(null, "wait 0.5", "show ErrorBox", "show Panel", "wait 0.6", "show Panel",
-            "call script_object QuitApp", "show ErrorBox");
+            "key escape", "show ErrorBox", "call oob_check QuitApp", "show ErrorBox");
         Assert.Contains("ErrorBox at", log);
         Assert.Contains("Panel (inactive) at", log);
         Assert.Contains("Panel at", log);
         Assert.DoesNotContain("scene splash1_scene", log);
+        Assert.DoesNotContain("Exception", log);
         Assert.EndsWith("Application.Quit\n", log);
     }
 }
