@@ -1,18 +1,23 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class CollectionTests
 {
-    // J6: the collection opens on the collection canvas unless StartScan; the two switch; the
-    // counter shows the unlocked count on two digits.
+    // J6: the collection opens, as first drawn, on the collection canvas unless StartScan; the two
+    // switch; the counter shows the unlocked count on two digits.
     [Fact]
     public void CanvasesSwitchAndTheCounterShowsTheCount()
     {
-        Session.Open("collection_scene", 1, 2, 3, 4, 5, 6, 7);
-        Assert.Contains("canvas on", Session.Show("CanvasCollection"));
-        Assert.Contains("canvas off", Session.Show("CanvasScan"));
-        Assert.Contains("text \"07\"", Session.Show("txt_counter"));
+        Session.Open("main_scene", 1, 2, 3, 4, 5, 6, 7);
+        string shown = Session.Run("call script_object GoToScene collection_scene", "show");
+        Assert.Contains("CanvasCollection canvas on", shown);
+        Assert.Contains("CanvasScan canvas off", shown);
+        Assert.Contains("CanvasLicense canvas off", shown);
+        Assert.Contains("txt_counter text \"07\"", shown);
+        Assert.Contains("txt_index text \"01\"", shown);
+        Assert.Equal(7, shown.Split('\n').Count(line => line.TrimStart().StartsWith("image")));
         Session.Run("call script_object EnableScanCanvas");
         Assert.Contains("canvas off", Session.Show("CanvasCollection"));
         Assert.Contains("canvas on", Session.Show("CanvasScan"));

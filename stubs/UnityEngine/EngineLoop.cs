@@ -41,14 +41,7 @@ namespace UnityEngine
         {
             FrameCount++;
             Time.deltaTime = deltaTime;
-            List<Behaviour> behaviours = Objects.SelectMany(o => o._components.OfType<Behaviour>()).ToList();
-            foreach (Behaviour behaviour in behaviours)
-            {
-                if (behaviour.isActiveAndEnabled && _started.Add(behaviour))
-                {
-                    Call(behaviour, "Start");
-                }
-            }
+            List<Behaviour> behaviours = StartNew();
             foreach (Behaviour behaviour in behaviours)
             {
                 if (behaviour.isActiveAndEnabled && _started.Contains(behaviour))
@@ -90,6 +83,22 @@ namespace UnityEngine
             SceneManager.ActiveScene = new Scene(name);
             Scenes.First(s => s.Key == name).Value();
             SceneManager.OnLoaded();
+            // The new scene's scripts start before its first frame is drawn.
+            StartNew();
+        }
+
+        // Start, once, on each active and enabled behaviour that has not started; returns them all.
+        private static List<Behaviour> StartNew()
+        {
+            List<Behaviour> behaviours = Objects.SelectMany(o => o._components.OfType<Behaviour>()).ToList();
+            foreach (Behaviour behaviour in behaviours)
+            {
+                if (behaviour.isActiveAndEnabled && _started.Add(behaviour))
+                {
+                    Call(behaviour, "Start");
+                }
+            }
+            return behaviours;
         }
 
         private static bool Step(Coroutine coroutine)
