@@ -22,7 +22,7 @@ public class ContentScroller : MonoBehaviour
     private List<RawImage> imageList;
     private Texture2D defaultTexture;
     private int nextRightIndex = 3;
-    private int nextLeftIndex = 52;
+    private int nextLeftIndex = ApplicationModel.NumberOfShells - 2;
 
     public int shellDistance = 550;
     public float focusOffset = 322;
@@ -46,15 +46,15 @@ public class ContentScroller : MonoBehaviour
         // Add index numbers to List
         indexList.Add(1);
         indexList.Add(2);
-        indexList.Add(53);
-        indexList.Add(54);
+        indexList.Add(ApplicationModel.NumberOfShells - 1);
+        indexList.Add(ApplicationModel.NumberOfShells);
         Debug.Log("IndexList : " + indexList.Count);
 
         Debug.Log("Loading textures..");
         for (int i = 0; i < imageList.Count; ++i)
         {
             Texture2D texture = defaultTexture;
-            if (ApplicationModel.Instance.IsShellUnlocked(indexList[i]))
+            if (ApplicationModel.Instance.IsShellUnlocked(indexList[i] - 1))
             {
                 Debug.Log("Loading textures + " + indexList[i]);
                 texture = Resources.Load(shellPrefix + (indexList[i])) as Texture2D;
@@ -115,7 +115,7 @@ public class ContentScroller : MonoBehaviour
         {
             actualImagePositionX = actualImagePositionX - shellDistance - shellDistance - 1080;
             Texture2D newTexture = defaultTexture;
-            if (ApplicationModel.Instance.IsShellUnlocked(nextLeftIndex))
+            if (ApplicationModel.Instance.IsShellUnlocked(nextLeftIndex - 1))
             {
                 newTexture = Resources.Load(shellPrefix + (nextLeftIndex)) as Texture2D;
             }
@@ -129,7 +129,7 @@ public class ContentScroller : MonoBehaviour
         {
             actualImagePositionX = actualImagePositionX + shellDistance + shellDistance + 1080;
             Texture2D newTexture = defaultTexture;
-            if (ApplicationModel.Instance.IsShellUnlocked(nextRightIndex))
+            if (ApplicationModel.Instance.IsShellUnlocked(nextRightIndex - 1))
             {
                 newTexture = Resources.Load(shellPrefix + (nextRightIndex)) as Texture2D;
             }
@@ -139,21 +139,21 @@ public class ContentScroller : MonoBehaviour
             nextRightIndex++;
         }
 
-        if (nextLeftIndex > 54)
+        if (nextLeftIndex > ApplicationModel.NumberOfShells)
         {
             nextLeftIndex = 1;
         }
         if (nextLeftIndex < 1)
         {
-            nextLeftIndex = 54;
+            nextLeftIndex = ApplicationModel.NumberOfShells;
         }
-        if (nextRightIndex > 54)
+        if (nextRightIndex > ApplicationModel.NumberOfShells)
         {
             nextRightIndex = 1;
         }
         if (nextRightIndex < 1)
         {
-            nextRightIndex = 54;
+            nextRightIndex = ApplicationModel.NumberOfShells;
         }
 
         // Postion the image
@@ -193,12 +193,12 @@ public class ContentScroller : MonoBehaviour
         {
             indexText.text = string.Empty + shellIndex;
         }  
-        videoButton.interactable = ApplicationModel.Instance.IsShellUnlocked(shellIndex) 
+        videoButton.interactable = ApplicationModel.Instance.IsShellUnlocked(shellIndex - 1) 
             && ApplicationModel.Instance.IsVideoShell(shellIndex);
 
         
         if (videoButton.interactable)
-            ApplicationModel.videoIndex = 1;
+            ApplicationModel.videoIndex = shellIndex;
         else
             ApplicationModel.videoIndex = 0;
     }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class CollectionTests
@@ -51,6 +52,32 @@ public class CollectionTests
         Assert.Contains("texture Icon_NotOwned", Session.Show("img_faction"));
         Assert.Contains("button off", Session.Show("btn_video"));
         Assert.Contains("image-3 texture shell_5", Session.Run("show content"));
+    }
+
+    // The older carousel keeps to the model's 36 shells, one-based as on screen: it starts, wraps
+    // past 36 to 34 and gives the focused shell's video.
+    [Fact]
+    public void OlderCarouselKeepsToTheModelsShells()
+    {
+        Session.Open("collection_scene", 34, 36);
+        ContentScroller scroller = new GameObject("old").AddComponent<ContentScroller>();
+        scroller.scroller = GameObject.Find("scroll").GetComponent<ScrollRect>();
+        scroller.indexText = new GameObject("old_index").AddComponent<Text>();
+        scroller.videoButton = new GameObject("old_video").AddComponent<Button>();
+        float[] places = { 400, 1200, -1200, 0 };
+        RawImage[] images = places.Select(x => new GameObject("old" + x).AddComponent<RawImage>()).ToArray();
+        for (int i = 0; i < 4; i++)
+        {
+            images[i].rectTransform.anchoredPosition = new Vector2(places[i], 0);
+        }
+        scroller.image0 = images[0];
+        scroller.image1 = images[1];
+        scroller.image2 = images[2];
+        scroller.image3 = images[3];
+        Assert.DoesNotContain("Exception", Session.Run("wait 1"));
+        Assert.Equal("shell_34", images[1].texture.name);
+        Assert.Equal("36", scroller.indexText.text);
+        Assert.Equal(36, ApplicationModel.videoIndex);
     }
 
     // J7: a click flips the focused unlocked shell to its back and again to its front; a locked
