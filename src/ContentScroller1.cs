@@ -242,9 +242,9 @@ public class ContentScroller1 : MonoBehaviour
     {
         foreach (RawImage Image in _imageList)
         {
-            // The step is truncated toward zero to whole units before it is added, and then each
-            // image is checked for wrapping.
-            Image.rectTransform.anchoredPosition += Vector2.right * (int)velocity;
+            // The step is added as it is, fractions too, and then each image is checked for
+            // wrapping.
+            Image.rectTransform.anchoredPosition += Vector2.right * velocity;
             UpdateImage(Image);
         }
     }

@@ -32,7 +32,8 @@ public class CollectionTests
     }
 
     // J7: a flick moves the carousel with wrap-around at both ends; the focused shell's number,
-    // texture, faction icon and video button follow; side images are smaller and dimmed.
+    // texture, faction icon and video button follow, and that image eases back to the centre;
+    // side images are smaller and dimmed.
     [Fact]
     public void FlickMovesTheCarouselAndTheFocusFollows()
     {
@@ -41,12 +42,14 @@ public class CollectionTests
         Assert.Contains("texture Rebel", Session.Show("img_faction"));
         Assert.Contains("texture shell_1 colour (1, 1, 1, 1) at (0, 0) size (645, 645) scale 1", Session.Show(Session.Focused.name));
         Assert.Contains("texture shell_2 colour (0.5, 0.5, 0.5, 1) at (150, 0) size (645, 645) scale 0.93", Session.Show("image1"));
-        Session.Run("scroll scroll 1000", "wait 3");
+        Session.Run("scroll scroll 600", "wait 3");
         Assert.Contains("text \"36\"", Session.Show("txt_index"));
         Assert.Contains("texture Empire", Session.Show("img_faction"));
         Assert.Contains("button on", Session.Show("btn_video"));
         Assert.Equal(36, ApplicationModel.videoIndex);
-        Session.Run("scroll scroll -3000", "wait 3");
+        Session.Run("wait 30");
+        Assert.InRange(Session.Focused.transform.localPosition.x, -5f, 5f);
+        Session.Run("scroll scroll -2500", "wait 3");
         Assert.Contains("text \"04\"", Session.Show("txt_index"));
         Assert.Contains("texture default_shell", Session.Show(Session.Focused.name));
         Assert.Contains("texture Icon_NotOwned", Session.Show("img_faction"));
