@@ -46,7 +46,7 @@ public class DraggableObject : MonoBehaviour
         {
             HoloBar.sizeDelta = new Vector2(1000.0f, GetComponent<RectTransform>().sizeDelta.y);
         }
-        _previousOffset = ScrollContent.anchoredPosition.y;
+        _previousOffset = ScrollContent.localPosition.y;
         // These are limits for the bar's centre: the upper one keeps the top edge at or below the
         // scroll area's anchorMax line, and the lower one keeps half a bar above -1920.
         _offsetMin = -(1 - ScrollRect.anchorMax.y) * 1920 - HoloBar.sizeDelta.y / 2;
