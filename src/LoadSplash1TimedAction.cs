@@ -1,6 +1,6 @@
 /*
- * Holds the screen for four seconds of frame time, then stops the stored coroutine and loads
- * splash1_scene.
+ * Holds the screen for four seconds of frame time, then stops the stored coroutine, if there is
+ * one, and loads splash1_scene.
  */
 using UnityEngine;
 using System.Collections;
@@ -23,7 +23,10 @@ public class LoadSplash1TimedAction : MonoBehaviour {
 
         if (screenTime < 0f)
         {
-            StopCoroutine(coroutine);
+            if (coroutine != null)
+            {
+                StopCoroutine(coroutine);
+            }
             SceneManager.LoadScene("splash1_scene");
         }
     }
