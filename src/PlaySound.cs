@@ -1,5 +1,5 @@
 /*
- * Animator state behaviour that plays a clip while its state is active. Entering the state adds an
+ * Animator state behaviour that plays a clip while its state is active. The first entry adds an
  * AudioSource to the animated object, updates play it once WaitTIme has passed, and exit pauses
  * it.
  */
@@ -14,7 +14,10 @@ public class PlaySound : StateMachineBehaviour {
 	// Use this for initialization
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        as_ = animator.gameObject.AddComponent<AudioSource>();
+        if (as_ == null)
+        {
+            as_ = animator.gameObject.AddComponent<AudioSource>();
+        }
         as_.clip = clip;
         animLength_ = stateInfo.length;
         as_.priority = 256;

@@ -3,7 +3,7 @@
  * DefaultTrackableEventHandler's static events and subscribes OnShellTracked. While the collection
  * manager is active, a video shell sets videoIndex, unlocks and goes to countdown_scene. Any other
  * shell is unlocked if needed and played in the collection canvas. ForceScan repeats this branch
- * on the stored number.
+ * on the stored number, once.
  */
 using UnityEngine;
 using Vuforia;
@@ -99,5 +99,7 @@ public class ShellTracker : MonoBehaviour {
             CollectionSceneManager.EnableCollectionCanvas();
             ContentScroller.PlayNewUnlockedShell(_foundShell);
         }
+
+        _foundShell = -1;
     }
 }
