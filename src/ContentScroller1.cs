@@ -51,7 +51,7 @@ public class ContentScroller1 : MonoBehaviour
 
     private RawImage _currentFocusedShell;
     private List<Texture2D> _factionImageList;
-    private Texture2D _ShellNotOwnedIcon;
+    private Texture2D _shellNotOwnedIcon;
     /// <summary>
     /// True while PlayUnlockAnimation runs, so that UpdateImageList keeps user scrolling from
     /// driving the images.
@@ -62,8 +62,8 @@ public class ContentScroller1 : MonoBehaviour
     /// Front textures here, and back textures in the next dictionary, are keyed by the one-based
     /// shell number and filled lazily.
     /// </summary>
-    private Dictionary<int, Texture2D> _shelDictionary;
-    private Dictionary<int, Texture2D> _shelBackDictionary;
+    private Dictionary<int, Texture2D> _shellDictionary;
+    private Dictionary<int, Texture2D> _shellBackDictionary;
 
     public GameObject SpinButton;
     public Sprite SpinHere;
@@ -103,8 +103,8 @@ public class ContentScroller1 : MonoBehaviour
         _defaultTexture = Resources.Load("default_shell") as Texture2D;
         _imageList = new List<RawImage>();
         _factionImageList = new List<Texture2D>(5);
-        _shelDictionary = new Dictionary<int, Texture2D>();
-        _shelBackDictionary = new Dictionary<int, Texture2D>();
+        _shellDictionary = new Dictionary<int, Texture2D>();
+        _shellBackDictionary = new Dictionary<int, Texture2D>();
 
         // IsShellUnlocked takes a zero-based index, while texture names and keys are one-based, so
         // shell 0 loads shell_1 and shell_1_back.
@@ -112,8 +112,8 @@ public class ContentScroller1 : MonoBehaviour
         {
             if (_applicationModelInstance.IsShellUnlocked(i))
             {
-                _shelDictionary.Add(i + 1, Resources.Load(_shellPrefix + (i + 1)) as Texture2D);
-                _shelBackDictionary.Add(i + 1, Resources.Load(_shellPrefix + (i + 1) + "_back") as Texture2D);
+                _shellDictionary.Add(i + 1, Resources.Load(_shellPrefix + (i + 1)) as Texture2D);
+                _shellBackDictionary.Add(i + 1, Resources.Load(_shellPrefix + (i + 1) + "_back") as Texture2D);
             }
         }
 
@@ -126,7 +126,7 @@ public class ContentScroller1 : MonoBehaviour
         }
 
 
-        _ShellNotOwnedIcon = Resources.Load<Texture2D>("Icon_NotOwned");
+        _shellNotOwnedIcon = Resources.Load<Texture2D>("Icon_NotOwned");
         // CreateList must run first, because SortImages reads _imageList[0]; SortImages(0) then
         // sets the first focus without moving the index.
         CreateList();
@@ -240,12 +240,12 @@ public class ContentScroller1 : MonoBehaviour
     //Move the images by an offset
     private void UpdateAllImages(float velocity)
     {
-        foreach (RawImage Image in _imageList)
+        foreach (RawImage image in _imageList)
         {
             // The step is added as it is, fractions too, and then each image is checked for
             // wrapping.
-            Image.rectTransform.anchoredPosition += Vector2.right * velocity;
-            UpdateImage(Image);
+            image.rectTransform.anchoredPosition += Vector2.right * velocity;
+            UpdateImage(image);
         }
     }
 
@@ -387,24 +387,24 @@ public class ContentScroller1 : MonoBehaviour
         }
         else
         {
-            Factionimage.texture = _ShellNotOwnedIcon;
+            Factionimage.texture = _shellNotOwnedIcon;
         }
 
         UpdateVideoButton();
     }
 
     //Set the images so that when you flip a spaceship you have a different image for the front and back
-    private void SetShellImages(RawImage curImage, int ImageIndex)
+    private void SetShellImages(RawImage curImage, int imageIndex)
     {
-        // ImageIndex is one-based; textures load once per shell and stay cached, and the front
+        // imageIndex is one-based; textures load once per shell and stay cached, and the front
         // face is shown first.
-        if (!_shelDictionary.ContainsKey(ImageIndex))
+        if (!_shellDictionary.ContainsKey(imageIndex))
         {
-            _shelDictionary.Add(ImageIndex, Resources.Load(_shellPrefix + ImageIndex) as Texture2D);
-            _shelBackDictionary.Add(ImageIndex, Resources.Load(_shellPrefix + ImageIndex + "_back") as Texture2D);
+            _shellDictionary.Add(imageIndex, Resources.Load(_shellPrefix + imageIndex) as Texture2D);
+            _shellBackDictionary.Add(imageIndex, Resources.Load(_shellPrefix + imageIndex + "_back") as Texture2D);
         }
-        curImage.GetComponent<FlipShell>().FrontImage = _shelDictionary[ImageIndex];
-        curImage.GetComponent<FlipShell>().BackImage = _shelBackDictionary[ImageIndex];
+        curImage.GetComponent<FlipShell>().FrontImage = _shellDictionary[imageIndex];
+        curImage.GetComponent<FlipShell>().BackImage = _shellBackDictionary[imageIndex];
         curImage.texture = curImage.GetComponent<FlipShell>().FrontImage;
     }
 
@@ -413,10 +413,10 @@ public class ContentScroller1 : MonoBehaviour
     {
         // index is one-based; caching the textures here lets the final SetShellImages call find
         // them.
-        if (!_shelDictionary.ContainsKey(index))
+        if (!_shellDictionary.ContainsKey(index))
         {
-            _shelDictionary.Add(index, Resources.Load(_shellPrefix + index) as Texture2D);
-            _shelBackDictionary.Add(index, Resources.Load(_shellPrefix + index + "_back") as Texture2D);
+            _shellDictionary.Add(index, Resources.Load(_shellPrefix + index) as Texture2D);
+            _shellBackDictionary.Add(index, Resources.Load(_shellPrefix + index + "_back") as Texture2D);
         }
 
         StartCoroutine(PlayUnlockAnimation(index));
@@ -479,10 +479,10 @@ public class ContentScroller1 : MonoBehaviour
     //Spin the shell
     public void SpinShell()
     {
-        if (CheckChanceAvaible())
+        if (CheckChanceAvailable())
         {
             // The day is stored before the spin, so a second call on the same day fails
-            // CheckChanceAvaible.
+            // CheckChanceAvailable.
             PlayerPrefs.SetInt("LastAttempt", DateTime.Now.DayOfYear);
 
             // The result is zero-based with an exclusive upper bound; a shell already owned is not
@@ -506,7 +506,7 @@ public class ContentScroller1 : MonoBehaviour
     }
 
     //Check if the user can spin
-    private bool CheckChanceAvaible()
+    private bool CheckChanceAvailable()
     {
         int lastPlayDayOfYear = PlayerPrefs.GetInt("LastAttempt");
         // PlayerPrefs returns 0 when nothing is stored and DayOfYear starts at 1, so the first
