@@ -16,7 +16,7 @@ public class ContentScroller : MonoBehaviour
     public RawImage image2;
     public RawImage image3;
     private float previousPosition;
-    private int focusesedImageIndex;
+    private int focusedImageIndex;
 
     private List<int> indexList;
     private List<RawImage> imageList;
@@ -80,7 +80,7 @@ public class ContentScroller : MonoBehaviour
         if (scroller.velocity.sqrMagnitude < 5000f)
         {
             scroller.StopMovement();
-            float smooth = -imageList[focusesedImageIndex].rectTransform.localPosition.x;
+            float smooth = -imageList[focusedImageIndex].rectTransform.localPosition.x;
             float offset = smooth*0.1f;
             if (Mathf.Abs(offset) < 5)
                 offset = smooth;
@@ -98,7 +98,7 @@ public class ContentScroller : MonoBehaviour
         {
             UpdateImage(i, move);
         }
-        UpdateFocus(imageList[focusesedImageIndex]);
+        UpdateFocus(imageList[focusedImageIndex]);
     }
 
     // Move Image around Screen endlessly
@@ -167,23 +167,23 @@ public class ContentScroller : MonoBehaviour
     {
         if (image.rectTransform.anchoredPosition.x > focusOffset)
         {
-            focusesedImageIndex--;
+            focusedImageIndex--;
 
         }
         else if (image.rectTransform.anchoredPosition.x < -focusOffset)
         {
-            focusesedImageIndex++;
+            focusedImageIndex++;
         }
 
-        if (focusesedImageIndex < 0)
+        if (focusedImageIndex < 0)
         {
-            focusesedImageIndex = 3;
+            focusedImageIndex = 3;
         }
 
-        focusesedImageIndex = focusesedImageIndex % 4;
+        focusedImageIndex = focusedImageIndex % 4;
 
         //Update real shell index
-        int shellIndex = indexList[focusesedImageIndex];
+        int shellIndex = indexList[focusedImageIndex];
 
         if (shellIndex < 10)
         {

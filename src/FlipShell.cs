@@ -14,7 +14,7 @@ public class FlipShell : MonoBehaviour, IPointerClickHandler
     /// The speed starts at 20 degrees per second and gains 5 on every frame, not per second.
     /// </summary>
     private float _flipStartSpeed = 20;
-    private float _flipdSpeedIncrement = 5;
+    private float _flipSpeedIncrement = 5;
     public bool CanFlip = false;
     public bool _isFlipped = false;
     private bool _startFlip;
@@ -77,7 +77,7 @@ public class FlipShell : MonoBehaviour, IPointerClickHandler
                 _isFlipped = true;
             }
 
-            _flipSpeed += _flipdSpeedIncrement;
+            _flipSpeed += _flipSpeedIncrement;
 
             _deltaFlip += _flipSpeed * Time.deltaTime;
 
