@@ -15,10 +15,10 @@ public class LoadQCAR : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        StartCoroutine(LoadArCompononents());
+        StartCoroutine(LoadArComponents());
     }
 
-    IEnumerator LoadArCompononents()
+    IEnumerator LoadArComponents()
     {
         string arDatPath = Application.streamingAssetsPath + "/QCAR/CosmicShellsZalnovio.dat";
         string arXmlPath = Application.streamingAssetsPath + "/QCAR/CosmicShellsZalnovio.xml";
@@ -42,7 +42,7 @@ public class LoadQCAR : MonoBehaviour
         Debug.Log("wwwDat succesfully loaded" + wwwDat.bytes.Length);
         string filePath = directoryPath + "/CosmicShellsZalnovio.dat";
         Debug.Log("saving to: " + filePath);
-        System.IO.File.WriteAllBytes(filePath, wwwDat.bytes);
+        File.WriteAllBytes(filePath, wwwDat.bytes);
 
         yield return new WaitForEndOfFrame();
 
@@ -55,7 +55,7 @@ public class LoadQCAR : MonoBehaviour
         Debug.Log("wwwXML succesfully loaded" + wwwXML.bytes.Length);
         filePath = directoryPath + "/CosmicShellsZalnovio.xml";
         Debug.Log("saving to: " + filePath);
-        System.IO.File.WriteAllBytes(filePath, wwwXML.bytes);
+        File.WriteAllBytes(filePath, wwwXML.bytes);
 
         yield return new WaitForEndOfFrame();
 
