@@ -8,20 +8,20 @@ using UnityEngine;
 public class PlaySound : StateMachineBehaviour {
     public float WaitTIme = 0f;
     public AudioClip clip;
-    AudioSource as_;
+    AudioSource _audioSource;
     private float time_ = 0; 
     private float animLength_; 
 	// Use this for initialization
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        if (as_ == null)
+        if (_audioSource == null)
         {
-            as_ = animator.gameObject.AddComponent<AudioSource>();
+            _audioSource = animator.gameObject.AddComponent<AudioSource>();
         }
-        as_.clip = clip;
+        _audioSource.clip = clip;
         animLength_ = stateInfo.length;
-        as_.priority = 256;
-        as_.playOnAwake = false;
+        _audioSource.priority = 256;
+        _audioSource.playOnAwake = false;
     }
 
     // OnStateUpdate is called on each Update frame between OnStateEnter and OnStateExit callbacks
@@ -30,7 +30,7 @@ public class PlaySound : StateMachineBehaviour {
         time_ += Time.deltaTime;
         if (time_ > WaitTIme)
         {
-            as_.Play();
+            _audioSource.Play();
             // Setting the timer to minus the state length makes the clip repeat after state length
             // plus WaitTIme. With a 2 s state and a WaitTIme of 0.5, it plays again 2.5 s later.
             time_ = -animLength_;
@@ -42,9 +42,9 @@ public class PlaySound : StateMachineBehaviour {
     override public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        if (as_ == null)
+        if (_audioSource == null)
             return; 
-        as_.Pause();
+        _audioSource.Pause();
         time_ = 0; 
     }
 }
