@@ -16,7 +16,7 @@ public sealed class ApplicationModel
     public static bool StartScan = false;
 
     public static int CameraWidth = 0;
-    public static int CameraHeigth = 0;
+    public static int CameraHeight = 0;
 
     private Stack<string> _sceneStack;
     private List<bool> _unlockedShellList;
@@ -62,8 +62,7 @@ public sealed class ApplicationModel
 
     public bool IsVideoShell(int shellIndex)
     {
-        Boolean isVideoShell = GameData.ShellIndexVideoList.IndexOf(shellIndex) == -1 ? false : true;
-        return isVideoShell;
+        return GameData.ShellIndexVideoList.IndexOf(shellIndex) != -1;
     }
 
     public void SavePlayerPrefs()
