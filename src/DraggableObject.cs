@@ -31,8 +31,8 @@ public class DraggableObject : MonoBehaviour
         AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         _unityActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
-        AndroidJavaClass aClass = new AndroidJavaClass("be.renroro.cosmiclibrary.VideoActivity");
-        barHeight = aClass.CallStatic<float>("getRelativeBarHeight", _unityActivity);
+        AndroidJavaClass videoActivityClass = new AndroidJavaClass("be.renroro.cosmiclibrary.VideoActivity");
+        barHeight = videoActivityClass.CallStatic<float>("getRelativeBarHeight", _unityActivity);
         // The aspect ratio is kept: a fraction of 0.25 gives a height of 480, so an 800 by 200 bar
         // becomes 1920 by 480.
         float aspectRatio = HoloBar.sizeDelta.x / HoloBar.sizeDelta.y;
