@@ -8,23 +8,23 @@ using UnityEngine.UI;
 public class SineScaler : MonoBehaviour {
 
 
-    private RectTransform parentTransform;
+    private RectTransform rectTransform;
 
     // Use this for initialization
     void Start () {
-        parentTransform = GetComponent<RectTransform>();
+        rectTransform = GetComponent<RectTransform>();
 
     }
 	
 	// Update is called once per frame
 	void Update ()
     {
-        float x = parentTransform.anchoredPosition.x / 270;
+        float x = rectTransform.anchoredPosition.x / 270;
         x = Mathf.Abs(Mathf.Cos(x*0.7f));
         #region transform.scale
         
 
-        parentTransform.localScale = new Vector3(x, x, x);  // Set the scale based on the shrink amount on all directions
+        rectTransform.localScale = new Vector3(x, x, x);  // Set the scale based on the shrink amount on all directions
         #endregion
 
         
