@@ -31,7 +31,7 @@ public class ShellTracker : MonoBehaviour {
 	
     }
 
-    public void InitListner()
+    public void InitListener()
     {
         DefaultTrackableEventHandler.OnShellFound += OnShellTracked;
     }
