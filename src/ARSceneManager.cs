@@ -10,7 +10,7 @@ public class ARSceneManager : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        LicenseCanvas.GetComponent<Canvas>().enabled = false;
+        LicenseCanvas.enabled = false;
     }
 	
     // Update is called once per frame
@@ -20,11 +20,11 @@ public class ARSceneManager : MonoBehaviour {
 
     public void EnableLicenseCanvas()
     {
-        LicenseCanvas.GetComponent<Canvas>().enabled = true;
+        LicenseCanvas.enabled = true;
     }
 
     public void DisableLicenseCanvas()
     {
-        LicenseCanvas.GetComponent<Canvas>().enabled = false;
+        LicenseCanvas.enabled = false;
     }
 }
