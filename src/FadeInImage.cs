@@ -43,7 +43,7 @@ public class FadeInImage : MonoBehaviour
 	}
 
     float GetEasingQuadratic(float t, float b = 0, float c = 1) {
-             if (t < 0) return b; // Behoud de dubbele _checks, dan weten we zeker dat we nooit out of bounds geraken.
+             if (t < 0) return b; // Behoud de dubbele checks, dan weten we zeker dat we nooit out of bounds geraken.
              if (t > FadeDuration) return b + c;
              // With FadeDuration 10, five seconds into the fade gives alpha 0.25, and ten seconds
              // gives 1.
