@@ -4,7 +4,7 @@ using Xunit;
 
 public class ArrayToolsTests
 {
-    // J19: index of the smallest, second smallest, biggest and second biggest element.
+    // Index of the smallest, second smallest, biggest and second biggest element.
     [Fact]
     public void FindsTheIndexesOfTheExtremes()
     {

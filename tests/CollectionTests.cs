@@ -6,7 +6,7 @@ using Xunit;
 
 public class CollectionTests
 {
-    // J6: the collection opens, as first drawn, on the collection canvas unless StartScan; the two
+    // The collection opens, as first drawn, on the collection canvas unless StartScan; the two
     // switch; the counter shows the unlocked count on two digits.
     [Fact]
     public void CanvasesSwitchAndTheCounterShowsTheCount()
@@ -31,7 +31,7 @@ public class CollectionTests
         Assert.Contains("text \"12\"", Session.Show("txt_counter"));
     }
 
-    // J7: a flick moves the carousel with wrap-around at both ends; the focused shell's number,
+    // A flick moves the carousel with wrap-around at both ends; the focused shell's number,
     // texture, faction icon and video button follow, and that image eases back to the centre;
     // side images are smaller and dimmed.
     [Fact]
@@ -83,7 +83,7 @@ public class CollectionTests
         Assert.Equal(36, ApplicationModel.videoIndex);
     }
 
-    // J7: a click flips the focused unlocked shell to its back and again to its front; a locked
+    // A click flips the focused unlocked shell to its back and again to its front; a locked
     // one does not flip.
     [Fact]
     public void ClickFlipsTheFocusedUnlockedShell()
@@ -98,7 +98,7 @@ public class CollectionTests
         Assert.Contains("texture default_shell", Session.Show("image1"));
     }
 
-    // J7: continuous autofocus when the camera starts and on resume; a touch triggers a focus.
+    // Continuous autofocus when the camera starts and on resume; a touch triggers a focus.
     [Fact]
     public void CameraFocusFollowsStartTouchAndResume()
     {
@@ -108,7 +108,7 @@ public class CollectionTests
         Assert.Contains("Focus mode FOCUS_MODE_CONTINUOUSAUTO", Session.Run("resume"));
     }
 
-    // J8: the first spin of the day unlocks a shell, scrolls to it and flips it in; the button is
+    // The first spin of the day unlocks a shell, scrolls to it and flips it in; the button is
     // disabled and another spin that day does nothing; ClosePanel hides the try-again panel.
     [Fact]
     public void DailySpinUnlocksOneShellADay()
@@ -133,7 +133,7 @@ public class CollectionTests
         Assert.Contains("TryAgainPanel (inactive)", Session.Show("TryAgainPanel"));
     }
 
-    // J8: the unlock animation takes the short way round, here down from 01 through 36 to 30.
+    // The unlock animation takes the short way round, here down from 01 through 36 to 30.
     [Fact]
     public void UnlockAnimationTakesTheShortWayRound()
     {
@@ -144,7 +144,7 @@ public class CollectionTests
         Assert.Contains("text \"30\"", Session.Show("txt_index"));
     }
 
-    // J9: a sighted video card unlocks its shell and goes to the countdown; another card opens the
+    // A sighted video card unlocks its shell and goes to the countdown; another card opens the
     // collection and plays its unlock; each target carries its model.
     [Fact]
     public void SightedCardsUnlockTheirShells()
@@ -163,7 +163,7 @@ public class CollectionTests
         Assert.Equal("countdown_scene", Session.Scene);
     }
 
-    // J9: a card sighted while the scan canvas is off waits for ForceScan; ForceScan with nothing
+    // A card sighted while the scan canvas is off waits for ForceScan; ForceScan with nothing
     // pending does nothing; the number is the one after the first underscore, 0 when it is none.
     [Fact]
     public void SightingWithoutTheScanCanvasWaitsForForceScan()
@@ -180,7 +180,7 @@ public class CollectionTests
         Assert.Equal(1, ApplicationModel.NumberOfUnlockedShells);
     }
 
-    // J9: once the collection scene is left, a sighting no longer reaches its ShellTracker.
+    // Once the collection scene is left, a sighting no longer reaches its ShellTracker.
     [Fact]
     public void LeavingTheCollectionDropsTheListener()
     {
@@ -192,7 +192,7 @@ public class CollectionTests
         Assert.DoesNotContain("Shell found", Session.Capture(() => target.SetStatus(Vuforia.TrackableBehaviour.Status.TRACKED)));
     }
 
-    // J12: the dataset pair is copied into QCAR under the persistent data folder.
+    // The dataset pair is copied into QCAR under the persistent data folder.
     [Fact]
     public void DatasetIsCopiedToPersistentData()
     {
@@ -203,7 +203,7 @@ public class CollectionTests
         Assert.True(File.Exists(Path.Combine(Session.DataFolder, "QCAR", "CosmicShellsZalnovio.xml")));
     }
 
-    // J13: the licence canvas is hidden at start and shown and hidden on request.
+    // The licence canvas is hidden at start and shown and hidden on request.
     [Fact]
     public void LicenceCanvasShowsAndHides()
     {
@@ -215,7 +215,7 @@ public class CollectionTests
         Assert.Contains("canvas off", Session.Show("CanvasLicense"));
     }
 
-    // J14: the back button's sprite follows GetFocus and LooseFocus.
+    // The back button's sprite follows GetFocus and LooseFocus.
     [Fact]
     public void BackButtonSwapsSprites()
     {
@@ -226,7 +226,7 @@ public class CollectionTests
         Assert.Contains("sprite button_normal", Session.Show("btn_back"));
     }
 
-    // J17: every debug read-out shows the last card and point count.
+    // Every debug read-out shows the last card and point count.
     [Fact]
     public void DebugReadOutShowsTheLastValues()
     {

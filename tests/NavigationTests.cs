@@ -3,7 +3,7 @@ using Xunit;
 
 public class NavigationTests
 {
-    // J3: the scan goes to the set-up screen until "don't remind me"; SetStartScan picks the canvas.
+    // The scan goes to the set-up screen until "don't remind me"; SetStartScan picks the canvas.
     [Fact]
     public void ScanEntryHonoursDoNotRemind()
     {
@@ -17,7 +17,7 @@ public class NavigationTests
         Assert.Contains("canvas on", Session.Show("CanvasScan"));
     }
 
-    // J5: scenes by name and by build index, each pushed; going back pops, main_scene when empty.
+    // Scenes by name and by build index, each pushed; going back pops, main_scene when empty.
     [Fact]
     public void NavigationKeepsTheBackHistory()
     {
@@ -33,7 +33,7 @@ public class NavigationTests
         Assert.Contains("OpenURL http://localhost/", Session.Run("call script_object GoToURL http://localhost/"));
     }
 
-    // J5: going to main_scene empties the history and clears StartScan.
+    // Going to main_scene empties the history and clears StartScan.
     [Fact]
     public void MainSceneStartsAFreshHistory()
     {
@@ -47,7 +47,7 @@ public class NavigationTests
         Assert.Equal("main_scene", ApplicationModel.Instance.PopPreviousScene());
     }
 
-    // J5: the back key goes to main_scene, but not in a splash scene.
+    // The back key goes to main_scene, but not in a splash scene.
     [Fact]
     public void BackKeyGoesToTheMainMenuOutsideSplashes()
     {
@@ -69,7 +69,7 @@ public class NavigationTests
         Assert.Equal("setup_scene", Session.Scene);
     }
 
-    // J10: the text counts down floored from 9, then the video scene loads.
+    // The text counts down floored from 9, then the video scene loads.
     [Fact]
     public void CountdownCountsDownToTheVideo()
     {
@@ -80,7 +80,7 @@ public class NavigationTests
         Assert.Contains("scene video_scene", Session.Run("wait 0.8"));
     }
 
-    // J10: Return clears the video and goes back to the collection if it came before, else the menu.
+    // Return clears the video and goes back to the collection if it came before, else the menu.
     [Fact]
     public void CountdownReturnGoesBack()
     {
@@ -94,7 +94,7 @@ public class NavigationTests
         Assert.Equal("main_scene", Session.Scene);
     }
 
-    // J11: a shell's video plays from the saved offset, then back to the collection; the canvas
+    // A shell's video plays from the saved offset, then back to the collection; the canvas
     // size change is logged.
     [Fact]
     public void ShellVideoIsHandedToThePhone()
@@ -122,7 +122,7 @@ public class NavigationTests
         Assert.Equal("techinstructions_scene", Session.Scene);
     }
 
-    // J11: VideoIsDoneCall closes the video scene again on the next frame.
+    // VideoIsDoneCall closes the video scene again on the next frame.
     [Fact]
     public void VideoDoneCallClosesOnTheNextFrame()
     {

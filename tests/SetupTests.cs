@@ -3,9 +3,9 @@ using Xunit;
 
 public class SetupTests
 {
-    // J4: the bar's height is the phone's bar fraction of 1920 with its aspect kept and its width
+    // The bar's height is the phone's bar fraction of 1920 with its aspect kept and its width
     // capped; it follows the content's scroll within its limits; SaveOffset stores its top edge.
-    // J15: a rect that reaches 1000 wide becomes 1000 by 460.
+    // A rect that reaches 1000 wide becomes 1000 by 460.
     [Fact]
     public void BarFollowsTheScrollWithinLimitsAndSavesItsOffset()
     {
@@ -28,7 +28,7 @@ public class SetupTests
 
 public class MainMenuTests
 {
-    // J14: hovered sprite on enter, normal on exit and on release, only while interactable.
+    // Hovered sprite on enter, normal on exit and on release, only while interactable.
     [Fact]
     public void ButtonSpritesFollowThePointer()
     {
@@ -47,7 +47,7 @@ public class MainMenuTests
 
 public class RestartTests
 {
-    // J18 and J3: unlocked shells, their count, the video offset and the set-up flag are there
+    // Unlocked shells, their count, the video offset and the set-up flag are there
     // after a restart.
     [Fact]
     public void ProgressSurvivesARestart()

@@ -2,8 +2,8 @@ using Xunit;
 
 public class StartTests
 {
-    // J1: without it the error box shows, the panel a second later, the back key leaves it as it
-    // is, and QuitApp ends the program.
+    // Without the expansion file the error box shows, the panel a second later, the back key
+    // leaves it as it is, and QuitApp ends the program.
     [Fact]
     public void MissingExpansionFileShowsTheErrorAndQuits()
     {
@@ -20,7 +20,7 @@ public class StartTests
 
 public class SplashTests
 {
-    // J1: with the expansion file the game goes on to splash1_scene. J2: each splash scene moves
+    // With the expansion file the game goes on to splash1_scene; each splash scene moves
     // on after 4 s, up to the main menu.
     [Fact]
     public void SplashScenesChainToTheMainMenu()
@@ -35,7 +35,7 @@ public class SplashTests
         Assert.Contains("scene splash1_scene", Session.Run("wait 4.2"));
     }
 
-    // J15: the logo fades in from clear after its delay, with a quadratic ease, and starts playing.
+    // The logo fades in from clear after its delay, with a quadratic ease, and starts playing.
     [Fact]
     public void LogoFadesInAfterItsDelay()
     {
@@ -48,7 +48,7 @@ public class SplashTests
         Assert.True(UnityEngine.GameObject.Find("logo").GetComponent<UnityEngine.Animator>().GetBool("StartPlay"));
     }
 
-    // J15: the second splash's logo sways sideways.
+    // The second splash's logo sways sideways.
     [Fact]
     public void LogoSways()
     {
@@ -59,7 +59,7 @@ public class SplashTests
         Assert.NotEqual(0f, UnityEngine.GameObject.Find("logo").transform.localPosition.x);
     }
 
-    // J16: the clip plays after the wait, again after the state's length plus the wait, and
+    // The clip plays after the wait, again after the state's length plus the wait, and
     // pauses when the state ends with the scene.
     [Fact]
     public void StateSoundPlaysRepeatsAndPauses()
